@@ -1,0 +1,9 @@
+namespace GoldPrinter
+{
+	public enum AlignFlag
+	{
+		Left,
+		Center,
+		Right
+	}
+}

@@ -1,0 +1,9 @@
+namespace GoldPrinter
+{
+	public enum HAlignFlag
+	{
+		Left,
+		Center,
+		Right
+	}
+}

@@ -1,0 +1,9 @@
+namespace GoldPrinter
+{
+	public enum VAlignFlag
+	{
+		Top,
+		Middle,
+		Bottom
+	}
+}
