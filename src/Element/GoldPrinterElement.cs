@@ -209,7 +209,7 @@ namespace GoldPrinter.Element
 			}
 			catch (FormatException ex)
 			{
-				throw new Exception("金质打印通提示：XML节点" + xmlGoldPrinterElement.XmlNode + "定义的数据不是合法的数字！\n详细信息：" + ex.Message);
+				throw new Exception("金质打印通提示：XML节点" + xmlGoldPrinterElement.XmlNode.OuterXml + "定义的数据不是合法的数字！\n详细信息：" + ex.Message);
 			}
 		}
 		protected abstract XmlGoldPrinterElement ParseXmlNode(XmlNode element);
@@ -488,7 +488,7 @@ namespace GoldPrinter.Element
 		protected override XmlGoldPrinterElement ParseXmlNode(XmlNode element)
 		{
 			XmlShape  xmlShape = new XmlShape(element);
-
+			xmlShape.Parse();
 			return xmlShape;
 		}
 
