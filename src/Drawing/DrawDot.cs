@@ -16,6 +16,9 @@ namespace GoldPrinter.Drawing
 		public int Size{get{return this._Size;}set{this._Size=value;}}
 		#endregion
 		#region ..
+		public DrawDot(System.Drawing.Graphics g,Rectangle rec):base(g,rec)
+		{
+		}
 		public DrawDot(System.Drawing.Graphics g,Rectangle rec,Point location,int size)
 			:this(g,rec)
 		{

@@ -319,6 +319,13 @@ namespace GoldPrinter.Drawing
 		/// <summary>
 		/// 构造函数
 		/// </summary>
+		public DrawXmlElements()
+		{
+			mDrawedElementCollection=new ReportDesignerElementCollection();
+		}
+		/// <summary>
+		/// 构造函数
+		/// </summary>
 		public DrawXmlElements(Graphics g, Rectangle rec):this()
 		{
 			_graphics=g;
