@@ -100,6 +100,7 @@ namespace GoldPrinter.Drawing
             int colwid = 0;
 
             int DataTableRowsCount = DataSource.Tables[0].Rows.Count;
+            _RowsFilled = 0;
             int ColsCount = xTable.Columns.Count;
             
             for (int j = _startRow; j < DataTableRowsCount; j++)//列表的行数。
@@ -131,18 +132,22 @@ namespace GoldPrinter.Drawing
 
                     #region draw
 
-                    drawLable = new DrawLabel(this.Graphics, this.Rectangle);
+                    drawLable = new DrawLabel(this.Graphics, new Rectangle(TableX, TableY, colwid, rwhei));
                     drawLable.TextFormat = new TextFormat(xmlTableCell.TextFormat);
                     drawLable.Text = cellText;
 
                     drawLable.Draw();
                     #endregion
 
-                    TableX = Int32.Parse(xTable.X);
-
-                    TableY = TableY + rwhei + TableCellSpacing + Int32.Parse(xTable.BorderFormat.BorderWidth);
+                    TableX = TableX + colwid + TableCellSpacing;
                 }
+
+                TableX = Int32.Parse(xTable.X);
+
+                TableY = TableY + rwhei + TableCellSpacing + Int32.Parse(xTable.BorderFormat.BorderWidth);
+                _RowsFilled++;
             }
+            _ColsFitted = xTable.Rows[0].Cells.Count;
             #endregion
             return true;
         }
