@@ -43,6 +43,19 @@ namespace GoldPrinter.Element
 			get{ return drawGrid;}
 			set{ drawGrid = value; Invalidate(); }
 		}
+		public GraphControl()
+		{
+			gridSize = new Size(8, 8);
+		}
+		/// <summary>
+		/// Builds the shapes, the canvas proxy and the context menu once the control is created,
+		/// so that a handler attached to OnCreateMenu after construction receives the menu.
+		/// </summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			Init();
+		}
 		private void Init()
 		{
 			shapes = new ReportDesignerElementCollection();
@@ -320,7 +333,8 @@ namespace GoldPrinter.Element
 			}
 			for (int i=0; i<shapes.Count; i++)
 			{
-				if(shapes[i].HitTest(location))
+				// While the left button drags a shape, the drag below moves it.
+				if(e.Button != MouseButtons.Left && shapes[i].HitTest(location))
 				{
 					HoverNone();
 					hoveredEntity = shapes[i];
