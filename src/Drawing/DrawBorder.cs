@@ -68,6 +68,7 @@ namespace GoldPrinter.Drawing
 					this.Graphics.FillEllipse(sb,this.Rectangle);
 				else
 					this.Graphics.FillRectangle(sb,this.Rectangle);
+				sb.Dispose();
 			}
 			if(this._Border.Background!=null && this._Border.Background.Trim()!="")
 			{
@@ -232,14 +233,12 @@ namespace GoldPrinter.Drawing
 			if(fileName!=null && fileName.Trim()!="")
 			{
 				Bitmap bitmap=null;
-				WebClient wc=new WebClient();
 				string picPath= fileName;
 				picPath=fileName.Replace('\n',' ').Replace('\t',' ').Trim();
 				if(System.IO.File.Exists(picPath))
 					picPath=Path.GetFullPath(picPath);
-				bitmap=new Bitmap(wc.OpenRead(picPath));
-				wc.Dispose();
-				wc=null;
+				using(WebClient wc=new WebClient())
+					bitmap=new Bitmap(new MemoryStream(wc.DownloadData(picPath)));
 				return bitmap;
 			}
 			return null;

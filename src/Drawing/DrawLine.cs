@@ -159,7 +159,7 @@ namespace GoldPrinter.Drawing
             pen = null;
 
             int w=end.X - start.X;
-            return this.Rectangle.Contains(new Rectangle(start, new Size(w, end.Y - end.Y)));
+            return this.Rectangle.Contains(new Rectangle(start, new Size(w, end.Y - start.Y)));
         }
 
         #region extend methods

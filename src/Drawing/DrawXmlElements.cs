@@ -257,6 +257,7 @@ namespace GoldPrinter.Drawing
 			// The original object is kept so that GetDataText can use a DataSet or DataTable
 			// directly.
 			_DataSource=dataSource;
+			mDataSource = null;
 			// A string is taken as an XML data file name and loaded into mDataSource. When
 			// mDataSource is not null, GetDataText uses it ahead of _DataSource.
 			if(dataSource is string)
@@ -353,6 +354,7 @@ namespace GoldPrinter.Drawing
 		private bool DrawThis()
 		{
 			// The root node is only drawn when both a template and a surface are present.
+			mDrawedElementCollection.Clear();
 			if(_xmlElements!=null && Graphics!=null )
 				DrawXmlDefElements(_xmlElements);
 			return true;

@@ -106,6 +106,8 @@ namespace GoldPrinter.Drawing
             for (int j = _startRow; j < DataTableRowsCount; j++)//列表的行数。
             {
                 rwhei = Int32.Parse(xTable.Rows[0].Height);
+                if (TableY + rwhei > this.Rectangle.Bottom)//放不下的行留给下一次绘制。
+                    break;
 
                 for (int k = 0; k < xTable.Rows[0].Cells.Count; k++)//列表的列数。
                 {

@@ -115,6 +115,10 @@ namespace PrintTemplate.Tests
 			</Data>");
 			Assert.True(TestHelper.Same(expected, Draw(DataFields, Master(), 1)));
 			Assert.True(TestHelper.Same(expected, Draw(DataFields, dataFile, 1)));
+
+			// A DataTable set after a data file replaces the file's data.
+			string otherFile = TestHelper.WriteFile("<Data><Master><No>0099</No></Master><Master><No>0099</No></Master></Data>");
+			Assert.True(TestHelper.Same(expected, TestHelper.DrawTemplate(DataFields, d => { d.SetDataSource(otherFile); d.SetDataSource(Master()); d.DataIndex = 1; })));
 		}
 
 		[Fact]

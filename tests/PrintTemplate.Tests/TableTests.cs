@@ -91,6 +91,17 @@ namespace PrintTemplate.Tests
 			using (Graphics g = Graphics.FromImage(bitmap))
 			{
 				g.Clear(Color.White);
+				// Only two rows fit in 60 pixels; the next page starts at the row after them.
+				drawXmlTable = new DrawXmlTable(g, new Rectangle(0, 0, bitmap.Width, 60), document.DocumentElement);
+				drawXmlTable.DataSource = dataSet;
+				drawXmlTable.Draw();
+				Assert.Equal(2, drawXmlTable.RowsFilled);
+				Assert.True(TestHelper.IsBlank(bitmap, new Rectangle(0, 55, TestHelper.Width, TestHelper.Height - 55)));
+				drawXmlTable.StartRow = drawXmlTable.RowsFilled;
+				drawXmlTable.Draw();
+				Assert.Equal(1, drawXmlTable.RowsFilled);
+
+				g.Clear(Color.White);
 				drawXmlTable = new DrawXmlTable(g, new Rectangle(0, 0, bitmap.Width, bitmap.Height), document.DocumentElement);
 				drawXmlTable.DataSource = dataSet;
 				drawXmlTable.Draw();
