@@ -390,6 +390,7 @@ namespace GoldPrinter.Element
 			Rectangle rec = this.GetClientRectangle();
 			Pen p = new Pen(Color.Red,2.0f);
 			g.DrawRectangle(p,rec);
+			p.Dispose();
 		}
 
 		/// <summary>

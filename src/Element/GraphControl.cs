@@ -367,7 +367,7 @@ namespace GoldPrinter.Element
 			// Set the cursor to indicate whether a shape is under the mouse cursor
 			for (int i=0; i<shapes.Count; i++)
 			{
-				if(shapes[i].HitTest(new Point(e.X, e.Y)))
+				if(shapes[i].HitTest(location))
 				{
 					this.Cursor = Cursors.Hand;
 					return;
