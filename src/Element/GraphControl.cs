@@ -212,7 +212,6 @@ namespace GoldPrinter.Element
 
                 case ShapeTypes.TextBox:
                     GoldPrinterTextBox newTextBox = new GoldPrinterTextBox("This is a TextBox");
-                    newTextBox.Text = "This is a TextBox";
                     newTextBox.TextFormat.Font = new Font("宋体", 20);
                     newTextBox.Width = 247;
                     newTextBox.Height = newTextBox.TextFormat.Font.Height;
@@ -339,7 +338,6 @@ namespace GoldPrinter.Element
 					HoverNone();
 					hoveredEntity = shapes[i];
 					hoveredEntity.MouseHovered = true;
-					hoveredEntity = shapes[i];
 					hoveredEntity.Invalidate();
 					return;
 				}
