@@ -479,12 +479,12 @@ namespace GoldPrinter.Drawing
 			else
 				label=new GoldPrinterLabel(dataSourceNode);
 
-			string m=label.Text;
+			string templateText=label.Text;
 			if(this._templatePrintFlags==TemplatePrintFlags.TemplateOverPrintData)
 			{
 				// Overprint mode appends the data to the template text. For example, template
 				// "No." with data "0012" gives "No.0012".
-				label.Text=m+text;
+				label.Text=templateText+text;
 			}
 			else if(this._templatePrintFlags==TemplatePrintFlags.TemplateUsePrintData)
 			{
@@ -496,7 +496,7 @@ namespace GoldPrinter.Drawing
 			}
 			else if(this._templatePrintFlags==TemplatePrintFlags.TemplateNoPrintData)
 			{
-				label.Text=m;
+				label.Text=templateText;
 			}
 			label.Draw(Graphics,Rectangle);
 		}
@@ -510,15 +510,15 @@ namespace GoldPrinter.Drawing
 		/// </summary>
 		private void DrawXmlTable(XmlNode tableNode)
 		{
-			GoldPrinterTable mTble=new GoldPrinterTable(tableNode);
+			GoldPrinterTable table=new GoldPrinterTable(tableNode);
 			
 			//给表格赋数据源,开始行,结束行
-				mTble.DataSource=this._DetailTable;
+				table.DataSource=this._DetailTable;
 				// The table receives its data source along with these row bounds.
-				mTble.StartRow=this._StartRow;
-				mTble.EndRow=this._EndRow;
+				table.StartRow=this._StartRow;
+				table.EndRow=this._EndRow;
 
-			mTble.Draw(Graphics,Rectangle);
+			table.Draw(Graphics,Rectangle);
 		}
 		#endregion
 		#endregion
@@ -563,8 +563,8 @@ namespace GoldPrinter.Drawing
 		/// 从XML配置文件中得到的有关圆柱体结合在一起的格式化信息，
 		/// 调用GDI+将输出设备上的指定位置绘制出来。
 		/// </summary>
-		/// <param name="cylinderNoder">包含圆柱体的XML配置节点</param>
-		private void DrawXmlCylinder(XmlNode cylinderNoder)
+		/// <param name="cylinderNode">包含圆柱体的XML配置节点</param>
+		private void DrawXmlCylinder(XmlNode cylinderNode)
 		{
 			XmlNode ellipseNode=null;
 			XmlNode rectangleNode=null;
@@ -572,7 +572,7 @@ namespace GoldPrinter.Drawing
 			bool hadEllipseNode=false;
 			// The first ellipse child becomes the top/left end and each later ellipse overwrites
 			// the bottom/right end. With three ellipses, the first and third are used.
-			foreach(XmlNode node in cylinderNoder.ChildNodes)
+			foreach(XmlNode node in cylinderNode.ChildNodes)
 			{
 				if(node.Name.ToLower()=="rectangle")
 					rectangleNode=node;
@@ -611,9 +611,9 @@ namespace GoldPrinter.Drawing
 		{
 			// When no second ellipse is given, a clone of the first one is drawn from the same
 			// settings.
-			XmlNode topOrLeftEllipseNode1=bottomOrRightEllipseNode;
-			if(topOrLeftEllipseNode1==null && topOrLeftEllipseNode!=null)
-				topOrLeftEllipseNode1=(XmlNode)topOrLeftEllipseNode.Clone();
+			XmlNode secondEllipseNode=bottomOrRightEllipseNode;
+			if(secondEllipseNode==null && topOrLeftEllipseNode!=null)
+				secondEllipseNode=(XmlNode)topOrLeftEllipseNode.Clone();
                 
 			//画矩形
 			if(rectangleNode!=null)
@@ -622,8 +622,8 @@ namespace GoldPrinter.Drawing
 			if(topOrLeftEllipseNode!=null)
 				DrawXmlEllipse(topOrLeftEllipseNode);
 			//画第二个椭圆
-			if(topOrLeftEllipseNode1!=null)
-				DrawXmlEllipse(topOrLeftEllipseNode1);
+			if(secondEllipseNode!=null)
+				DrawXmlEllipse(secondEllipseNode);
 		}
 		#endregion
 
@@ -649,17 +649,16 @@ namespace GoldPrinter.Drawing
 		private void DrawXmlDefElement(XmlNode elementNode)
 		{
 			string elementNodeName="";
-			XmlNode paraNode=elementNode;
 			
 				// Trimming and lowercasing make element names case-insensitive.
-				elementNodeName=paraNode.Name.Trim().ToLower();
+				elementNodeName=elementNode.Name.Trim().ToLower();
 			// Data elements are handled before the mode check, so they are drawn in every mode.
 			if(elementNodeName=="datatext" || elementNodeName=="datalabel" )
 			{
 				if(elementNodeName=="datatext")
-					DrawXmlDataText(paraNode,true);
+					DrawXmlDataText(elementNode,true);
 				else
-					DrawXmlDataText(paraNode,false);
+					DrawXmlDataText(elementNode,false);
 			}
 			else if(this._templatePrintFlags==TemplatePrintFlags.TemplateOverPrintData || this._templatePrintFlags==TemplatePrintFlags.TemplateNoPrintData)
 			{
@@ -667,34 +666,34 @@ namespace GoldPrinter.Drawing
 				switch(elementNodeName)
 				{
 					case "rectangle":
-						DrawXmlRectangle(paraNode);
+						DrawXmlRectangle(elementNode);
 						return;
 					case "textbox":
-						DrawXmlTextBox(paraNode);
+						DrawXmlTextBox(elementNode);
 						return;
 					case "label":
-						DrawXmlLabel(paraNode);
+						DrawXmlLabel(elementNode);
 						return;
 					case "line":
-						DrawXmlLine(paraNode);
+						DrawXmlLine(elementNode);
 						return;
 					case "dot":
-						DrawXmlDot(paraNode);
+						DrawXmlDot(elementNode);
 						return;
 					case "circle":
-						DrawXmlCircle(paraNode);
+						DrawXmlCircle(elementNode);
 						return;
 					case "ellipse":
-						DrawXmlEllipse(paraNode);
+						DrawXmlEllipse(elementNode);
 						return;
 					case "ellipsetextbox":
-						DrawXmlEllipseTextBox(paraNode);
+						DrawXmlEllipseTextBox(elementNode);
 						return;
 					case "cylinder":
-						DrawXmlCylinder(paraNode);
+						DrawXmlCylinder(elementNode);
 						return;
 					case "table":
-						DrawXmlTable(paraNode);
+						DrawXmlTable(elementNode);
 						return;
 				}
 			}
@@ -739,36 +738,36 @@ namespace GoldPrinter.Drawing
 				{
 
 					//数据源
-					DataSet _ds=null;
-					string _tableName="";
+					DataSet dataSet=null;
+					string sourceTableName="";
                     // Data is taken from the loaded XML file first, then from a DataSet, then from
                     // a DataTable.
                     if (mDataSource != null)
-						_ds=mDataSource;
+						dataSet=mDataSource;
 					else if(_DataSource!=null )
 					{
 						if(_DataSource is DataSet)
-							_ds= _DataSource as DataSet;
+							dataSet= _DataSource as DataSet;
 						else if(_DataSource is DataTable)
 						{
 							// A DataTable that does not belong to any DataSet is merged into a new
 							// one so that it can be reached by name below.
-							_ds= (_DataSource as DataTable).DataSet;
-							if(_ds==null)
+							dataSet= (_DataSource as DataTable).DataSet;
+							if(dataSet==null)
 							{
-								_ds=new DataSet();
-								_ds.Merge(_DataSource as DataTable);
+								dataSet=new DataSet();
+								dataSet.Merge(_DataSource as DataTable);
 							}
-							_tableName=(_DataSource as DataTable).TableName;
+							sourceTableName=(_DataSource as DataTable).TableName;
 						}
 					}
-					if(_ds!=null)
+					if(dataSet!=null)
 					{
 						// Table choice: a DataTable source's own name first, then the element's
 						// DataSource name, then the first table.
-						if(_tableName!="")
+						if(sourceTableName!="")
 						{
-							s=_ds.Tables[_tableName].Rows[_DataIndex][xmlDataTextBox.DataField].ToString();
+							s=dataSet.Tables[sourceTableName].Rows[_DataIndex][xmlDataTextBox.DataField].ToString();
 							// The date format is applied first and the number format then works on
 							// its result.
 							if(xmlDataTextBox.DateTimeFormat!="")
@@ -778,7 +777,7 @@ namespace GoldPrinter.Drawing
 						}
 						else if(tableName!="")
 						{
-							s=_ds.Tables[tableName].Rows[_DataIndex][xmlDataTextBox.DataField].ToString();
+							s=dataSet.Tables[tableName].Rows[_DataIndex][xmlDataTextBox.DataField].ToString();
 							if(xmlDataTextBox.DateTimeFormat!="")
 								s=DataSrcDataFldHelper.GetDateTimeFormat(s,xmlDataTextBox.DateTimeFormat);
 							if(xmlDataTextBox.NumberFormat!="")
@@ -786,7 +785,7 @@ namespace GoldPrinter.Drawing
 						}
 						else
 						{
-							s=_ds.Tables[0].Rows[_DataIndex][xmlDataTextBox.DataField].ToString();
+							s=dataSet.Tables[0].Rows[_DataIndex][xmlDataTextBox.DataField].ToString();
 							if(xmlDataTextBox.DateTimeFormat!="")
 								s=DataSrcDataFldHelper.GetDateTimeFormat(s,xmlDataTextBox.DateTimeFormat);
 							if(xmlDataTextBox.NumberFormat!="")
