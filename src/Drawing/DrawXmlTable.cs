@@ -80,7 +80,7 @@ namespace GoldPrinter.Drawing
             
             xTable.Parse();
 
-            DrawLabel drawLable = null;
+            DrawLabel drawLabel = null;
             XmlParser.XmlTableCell xmlTableCell = null;
             string cellText = "";
 
@@ -96,8 +96,8 @@ namespace GoldPrinter.Drawing
             int DefaultColWidth = Int32.Parse(xTable.TableFormat.DefaultColWidth);
             int tableFormatTextHeight = xTable.TextFormat.GetFont().Height;
 
-            int rwhei = 0;
-            int colwid = 0;
+            int rowHeight = 0;
+            int colWidth = 0;
 
             int DataTableRowsCount = DataSource.Tables[0].Rows.Count;
             _RowsFilled = 0;
@@ -105,14 +105,14 @@ namespace GoldPrinter.Drawing
             
             for (int j = _startRow; j < DataTableRowsCount; j++)//列表的行数。
             {
-                rwhei = Int32.Parse(xTable.Rows[0].Height);
-                if (TableY + rwhei > this.Rectangle.Bottom)//放不下的行留给下一次绘制。
+                rowHeight = Int32.Parse(xTable.Rows[0].Height);
+                if (TableY + rowHeight > this.Rectangle.Bottom)//放不下的行留给下一次绘制。
                     break;
 
                 for (int k = 0; k < xTable.Rows[0].Cells.Count; k++)//列表的列数。
                 {
                     xmlTableCell = xTable.Rows[0].Cells[k];
-                    colwid = Int32.Parse(xTable.Columns[k].Width);
+                    colWidth = Int32.Parse(xTable.Columns[k].Width);
 
 
 
@@ -134,19 +134,19 @@ namespace GoldPrinter.Drawing
 
                     #region draw
 
-                    drawLable = new DrawLabel(this.Graphics, new Rectangle(TableX, TableY, colwid, rwhei));
-                    drawLable.TextFormat = new TextFormat(xmlTableCell.TextFormat);
-                    drawLable.Text = cellText;
+                    drawLabel = new DrawLabel(this.Graphics, new Rectangle(TableX, TableY, colWidth, rowHeight));
+                    drawLabel.TextFormat = new TextFormat(xmlTableCell.TextFormat);
+                    drawLabel.Text = cellText;
 
-                    drawLable.Draw();
+                    drawLabel.Draw();
                     #endregion
 
-                    TableX = TableX + colwid + TableCellSpacing;
+                    TableX = TableX + colWidth + TableCellSpacing;
                 }
 
                 TableX = Int32.Parse(xTable.X);
 
-                TableY = TableY + rwhei + TableCellSpacing + Int32.Parse(xTable.BorderFormat.BorderWidth);
+                TableY = TableY + rowHeight + TableCellSpacing + Int32.Parse(xTable.BorderFormat.BorderWidth);
                 _RowsFilled++;
             }
             _ColsFitted = xTable.Rows[0].Cells.Count;

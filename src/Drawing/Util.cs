@@ -5,9 +5,9 @@ namespace GoldPrinter.Drawing
 {
 	class Util
 	{
-		public static bool LineHit(PointF p,PointF formP,PointF toP)
+		public static bool LineHit(PointF p,PointF fromP,PointF toP)
 		{
-			PointF p1 = formP;
+			PointF p1 = fromP;
 			PointF p2 = toP;
 			if(p1.X>p2.X)
 			{
