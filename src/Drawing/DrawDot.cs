@@ -15,7 +15,7 @@ namespace GoldPrinter.Drawing
 		public Point Location{get{return this._Location;}set{this._Location=value;}}
 		public int Size{get{return this._Size;}set{this._Size=value;}}
 		#endregion
-		#region ..
+		#region 构造函数
 		public DrawDot(System.Drawing.Graphics g,Rectangle rec):base(g,rec)
 		{
 		}

@@ -16,7 +16,7 @@ namespace GoldPrinter.Drawing
 		public Graphics Graphics{get{return this._Graphics;}set{this._Graphics=value;}}
 		public Rectangle Rectangle{get{return this._Rectangle;}set{this._Rectangle=value;}}
 		#endregion
-		#region ..
+		#region 构造函数
 		public DrawService()
 		{
 		}

@@ -17,7 +17,7 @@ namespace GoldPrinter.Drawing
 		public string Text{get{return this._Text;}set{this._Text=value;}}
 		public TextFormat TextFormat{get{return this._TextFormat;}set{this._TextFormat=value;}}
 		#endregion
-		#region ..
+		#region 构造函数
 		public DrawText(string text)
 		{
 			this._Text=text;
